@@ -43,14 +43,13 @@ public class PlayerController : MonoBehaviour
             // Hiding the mesh instead of destroying lets the particles and sound finish before the
             // delayed removal.
             other.gameObject.GetComponent<MeshRenderer>().enabled = false;
+            other.enabled = false;
 
             StartCoroutine(WaitToKillBlob(other.gameObject));
         }
     }
 
     IEnumerator WaitToKillBlob(GameObject obj) {
-        // The blob keeps its collider while waiting, so touching it again replays the effects and
-        // starts another timer.
         yield return new WaitForSeconds(10);
         Destroy(obj);
     }

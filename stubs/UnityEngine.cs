@@ -79,7 +79,7 @@ public class Rigidbody : Component
     public void AddForce(Vector3 force, ForceMode mode) => velocity += force;
 }
 
-public class Collider : Component { }
+public class Collider : Component { public bool enabled = true; }
 public class MeshRenderer : Component { public bool enabled = true; }
 public class ParticleSystem : Component { public void Play() { } }
 public class AudioSource : Component { public void Play() { } }

@@ -28,6 +28,7 @@ public class GameTests
         var blob = Scene.active.objects.Find(o => o.CompareTag("Blob"));
         player.GetComponent<PlayerController>().OnTriggerEnter(blob.GetComponent<Collider>());
         Assert.False(blob.GetComponent<MeshRenderer>().enabled);
+        Assert.False(blob.GetComponent<Collider>().enabled);
         Scene.active.Run(10.1f);
         Assert.DoesNotContain(blob, Scene.active.objects);
     }
