@@ -25,7 +25,7 @@ public class GameController : MonoBehaviour
 
             // A default Quaternion is all zeros rather than identity; Unity normalizes it on
             // assignment.
-            GameObject blob = Instantiate(blobToSpawn, RandomSpawnLocation(), new Quaternion());
+            Instantiate(blobToSpawn, RandomSpawnLocation(), new Quaternion());
         }
     }
     // Function to get a random spawn location to spawn blobs
